@@ -48,11 +48,12 @@ namespace MusicLib
             {
             //загрузка параметров из конфига
 
+            BinaryReader br = null;
             try
                 {
                 // The read order must match saveparameters field for field; any change to one
                 // needs the same change in the other.
-                BinaryReader br = new BinaryReader(new FileStream(filename, FileMode.Open));
+                br = new BinaryReader(new FileStream(filename, FileMode.Open));
 
                 // Each list is stored as an Int32 count followed by that many strings.
                 int cnt = br.ReadInt32();
@@ -94,7 +95,9 @@ namespace MusicLib
                 {
                 // Any read failure, including a missing or truncated file, falls back to defaults;
                 // values already read before the failure remain, and resss gets the default
-                // extensions added to whatever it held.
+                // extensions added to whatever it held. The file is closed, so saveparameters can
+                // write it again.
+                if (br != null) br.Close();
                 setdefault();
                 }
             }

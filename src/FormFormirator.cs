@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
@@ -61,9 +62,8 @@ namespace MusicLib
         private void timer1_Tick (object sender, EventArgs e)
             {
             progressBar1.Value = prgs;
-            // Indexes playlists by prgs, so with an empty playlist list this tick would index past
-            // the end.
-            label1.Text = parameters.playlists[prgs].name;
+            // With an empty playlist list there is no name to show.
+            if (parameters.playlists.Count > 0) label1.Text = parameters.playlists[prgs].name;
             }
 
         private void makelistM3U (playlist list)
@@ -84,7 +84,7 @@ namespace MusicLib
                         }
                 sw.Close();
                 }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             }
 
         private void makelistWPL (playlist list)
@@ -95,19 +95,19 @@ namespace MusicLib
                 sw.WriteLine("<?wpl version=\"1.0\"?>");
                 sw.WriteLine("<smil>");
                 sw.WriteLine("    <head>");
-                sw.WriteLine("        <meta name=\"" + list.name + "\" content=\"MusicLib 1.0\"/>");
-                sw.WriteLine("        <title>" + list.name + "</title>");
+                sw.WriteLine("        <meta name=\"" + SecurityElement.Escape(list.name) + "\" content=\"MusicLib 1.0\"/>");
+                sw.WriteLine("        <title>" + SecurityElement.Escape(list.name) + "</title>");
                 sw.WriteLine("    </head>");
                 sw.WriteLine("    <body>");
                 sw.WriteLine("        <seq>");
                 foreach (record rec in database.db)
-                    if (krit(rec, list)) sw.WriteLine("            <media src=\"" + rec.filename + "\"/>");
+                    if (krit(rec, list)) sw.WriteLine("            <media src=\"" + SecurityElement.Escape(rec.filename) + "\"/>");
                 sw.WriteLine("        </seq>");
                 sw.WriteLine("    </body>");
                 sw.WriteLine("</smil>");
                 sw.Close();
                 }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             }
 
         private void makelistPLS (playlist list)
@@ -130,7 +130,7 @@ namespace MusicLib
                 sw.WriteLine("Version=2");
                 sw.Close();
                 }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             }
 
         /// <summary>

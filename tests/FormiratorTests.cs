@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 
 namespace MusicLib.Tests
@@ -48,6 +49,18 @@ namespace MusicLib.Tests
             parameters.playlists.Add(List("mix", 0));
 
             Assert.Equal(expected.Split('|'), Form(type, file));
+        }
+
+        [Fact]
+        public void WplEscapesMarkupInNamesAndPaths()
+        {
+            database.db.Add(Track("/m/a&b <live>.mp3", 0, 1));
+            parameters.playlists.Add(List("rock & roll", 0));
+
+            XDocument wpl = XDocument.Parse(string.Join("\n", Form(2, "rock & roll.wpl")));
+
+            Assert.Equal("rock & roll", wpl.Descendants("title").Single().Value);
+            Assert.Equal("/m/a&b <live>.mp3", wpl.Descendants("media").Single().Attribute("src").Value);
         }
 
         [Fact]

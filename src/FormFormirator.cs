@@ -70,9 +70,9 @@ namespace MusicLib
             {
             try
                 {
-                // The file name is the playlist name plus extension in playlistspatch, and an
+                // The file name is the playlist name plus extension in playlistspath, and an
                 // existing file is overwritten.
-                StreamWriter sw = new StreamWriter(parameters.playlistspatch + "\\" + list.name + ".m3u", false, Encoding.Default);
+                StreamWriter sw = new StreamWriter(parameters.playlistspath + "\\" + list.name + ".m3u", false, Encoding.Default);
                 sw.WriteLine("#EXTM3U");
                 // Records appear in the order of database.db; each matching track is written as an
                 // EXTINF line followed by its path.
@@ -91,7 +91,7 @@ namespace MusicLib
             {
             try
                 {
-                StreamWriter sw = new StreamWriter(parameters.playlistspatch + "\\" + list.name + ".wpl", false, Encoding.UTF8);
+                StreamWriter sw = new StreamWriter(parameters.playlistspath + "\\" + list.name + ".wpl", false, Encoding.UTF8);
                 sw.WriteLine("<?wpl version=\"1.0\"?>");
                 sw.WriteLine("<smil>");
                 sw.WriteLine("    <head>");
@@ -114,7 +114,7 @@ namespace MusicLib
             {
             try
                 {
-                StreamWriter sw = new StreamWriter(parameters.playlistspatch + "\\" + list.name + ".pls", false, Encoding.Default);
+                StreamWriter sw = new StreamWriter(parameters.playlistspath + "\\" + list.name + ".pls", false, Encoding.Default);
                 sw.WriteLine("[playlist]");
                 // n counts written entries so File and Title keys number from 1, and
                 // NumberOfEntries matches the last key; with no matches it is 0.

@@ -27,9 +27,9 @@ namespace MusicLib
         private static string app;
         private static string filename;
 
-        public static List<string> patches;        //пути к ресурсам в файловой системе
+        public static List<string> paths;          //пути к ресурсам в файловой системе
 
-        public static List<string> resss;          //расширения файлов для поиска информации о них
+        public static List<string> extensions;     //расширения файлов для поиска информации о них
         public static string database;
 
         //положение и размер окна
@@ -41,7 +41,7 @@ namespace MusicLib
         public static int[] windowtab = new int[5];
 
         public static List<playlist> playlists;
-        public static string playlistspatch;
+        public static string playlistspath;
         public static byte playlisttype;
 
         public static void init ()
@@ -58,10 +58,10 @@ namespace MusicLib
                 // Each list is stored as an Int32 count followed by that many strings.
                 int cnt = br.ReadInt32();
                 for (int i = 0; i < cnt; i++)
-                    patches.Add(br.ReadString());
+                    paths.Add(br.ReadString());
                 cnt = br.ReadInt32();
                 for (int i = 0; i < cnt; i++)
-                    resss.Add(br.ReadString());
+                    extensions.Add(br.ReadString());
 
                 database = br.ReadString();
 
@@ -75,7 +75,7 @@ namespace MusicLib
 
                 cnt = br.ReadInt32();
                 // Cleared before reading so a reload replaces playlists rather than appending;
-                // patches and resss are not cleared here.
+                // paths and extensions are not cleared here.
                 playlists.Clear();
                 for (int i = 0; i < cnt; i++)
                     {
@@ -86,7 +86,7 @@ namespace MusicLib
                         playlists[i].tags[j] = br.ReadByte();
                     playlists[i].rate = br.ReadByte();
                     }
-                playlistspatch = br.ReadString();
+                playlistspath = br.ReadString();
                 playlisttype = br.ReadByte();
 
                 br.Close();
@@ -94,7 +94,7 @@ namespace MusicLib
             catch
                 {
                 // Any read failure, including a missing or truncated file, falls back to defaults;
-                // values already read before the failure remain, and resss gets the default
+                // values already read before the failure remain, and extensions gets the default
                 // extensions added to whatever it held. The file is closed, so saveparameters can
                 // write it again.
                 if (br != null) br.Close();
@@ -112,12 +112,12 @@ namespace MusicLib
                 System.IO.Directory.CreateDirectory(app + "\\" + folder);
                 BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create));
 
-                bw.Write(patches.Count);
-                for (int i = 0; i < patches.Count; i++)
-                    bw.Write(patches[i]);
-                bw.Write(resss.Count);
-                for (int i = 0; i < resss.Count; i++)
-                    bw.Write(resss[i]);
+                bw.Write(paths.Count);
+                for (int i = 0; i < paths.Count; i++)
+                    bw.Write(paths[i]);
+                bw.Write(extensions.Count);
+                for (int i = 0; i < extensions.Count; i++)
+                    bw.Write(extensions[i]);
 
                 bw.Write(database);
 
@@ -138,7 +138,7 @@ namespace MusicLib
                     foreach (byte b in list.tags) bw.Write(b);
                     bw.Write(list.rate);
                     }
-                bw.Write(playlistspatch);
+                bw.Write(playlistspath);
                 bw.Write(playlisttype);
                 bw.Close();
                 }
@@ -147,11 +147,11 @@ namespace MusicLib
 
         private static void setdefault ()
             {
-            resss.Add("mp3");
-            resss.Add("ogg");
-            resss.Add("wma");
-            resss.Add("wav");
-            resss.Add("flac");
+            extensions.Add("mp3");
+            extensions.Add("ogg");
+            extensions.Add("wma");
+            extensions.Add("wav");
+            extensions.Add("flac");
 
             database = "";
 
@@ -166,7 +166,7 @@ namespace MusicLib
             windowtab[3] = 100;
             windowtab[4] = 100;
 
-            playlistspatch = "";
+            playlistspath = "";
             playlisttype = 1;
             }
 
@@ -180,8 +180,8 @@ namespace MusicLib
             paramfile = "MusicLib.cfg";
             app = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             filename = app + @"\" + folder + @"\" + paramfile;
-            patches = new List<string>();
-            resss = new List<string>();
+            paths = new List<string>();
+            extensions = new List<string>();
             playlists = new List<playlist>();
             }
         }

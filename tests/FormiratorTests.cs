@@ -31,7 +31,7 @@ namespace MusicLib.Tests
 
         string[] Form(byte type, string file, Func<FormFormirator> make = null)
         {
-            parameters.playlistspatch = work;
+            parameters.playlistspath = work;
             parameters.playlisttype = type;
             using (FormFormirator form = (make ?? (() => new FormFormirator()))()) form.ShowDialog();
             string path = Path.Combine(work, file);

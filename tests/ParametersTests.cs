@@ -10,8 +10,8 @@ namespace MusicLib.Tests
         [Fact]
         public void InitReadsBackWhatSaveparametersWrote()
         {
-            parameters.patches.Add(Path.Combine(work, "music"));
-            parameters.resss.Add("mp3");
+            parameters.paths.Add(Path.Combine(work, "music"));
+            parameters.extensions.Add("mp3");
             parameters.database = Path.Combine(work, "music.mdb");
             parameters.windowleft = 1;
             parameters.windowtop = 2;
@@ -24,20 +24,20 @@ namespace MusicLib.Tests
             list.tags[99] = 255;
             list.rate = 4;
             parameters.playlists.Add(list);
-            parameters.playlistspatch = work;
+            parameters.playlistspath = work;
             parameters.playlisttype = 3;
             parameters.saveparameters();
 
             Sandbox.Reset();
-            parameters.database = parameters.playlistspatch = "";
+            parameters.database = parameters.playlistspath = "";
             parameters.windowleft = parameters.windowtop = parameters.windowwidth = parameters.windowheight = 0;
             parameters.windowmax = false;
             parameters.windowtab = new int[parameters.columns];
             parameters.playlisttype = 0;
             parameters.init();
 
-            Assert.Equal(new[] { Path.Combine(work, "music") }, parameters.patches);
-            Assert.Equal(new[] { "mp3" }, parameters.resss);
+            Assert.Equal(new[] { Path.Combine(work, "music") }, parameters.paths);
+            Assert.Equal(new[] { "mp3" }, parameters.extensions);
             Assert.Equal(Path.Combine(work, "music.mdb"), parameters.database);
             Assert.Equal(new[] { 1, 2, 3, 4 }, new[] { parameters.windowleft, parameters.windowtop, parameters.windowwidth, parameters.windowheight });
             Assert.True(parameters.windowmax);
@@ -46,7 +46,7 @@ namespace MusicLib.Tests
             Assert.Equal("рок", back.name);
             Assert.Equal(list.tags, back.tags);
             Assert.Equal(4, back.rate);
-            Assert.Equal(work, parameters.playlistspatch);
+            Assert.Equal(work, parameters.playlistspath);
             Assert.Equal(3, parameters.playlisttype);
         }
 
@@ -54,7 +54,7 @@ namespace MusicLib.Tests
         public void TruncatedFileFallsBackToDefaultsAndIsWrittenAgain()
         {
             parameters.database = Path.Combine(work, "music.mdb");
-            parameters.playlistspatch = work;
+            parameters.playlistspath = work;
             parameters.playlisttype = 2;
             parameters.windowwidth = 5;
             parameters.saveparameters();
@@ -64,17 +64,17 @@ namespace MusicLib.Tests
             Sandbox.Reset();
             parameters.init();
 
-            Assert.Equal(new[] { "mp3", "ogg", "wma", "wav", "flac" }, parameters.resss);
+            Assert.Equal(new[] { "mp3", "ogg", "wma", "wav", "flac" }, parameters.extensions);
             Assert.Equal("", parameters.database);
             Assert.Equal(800, parameters.windowwidth);
-            Assert.Equal("", parameters.playlistspatch);
+            Assert.Equal("", parameters.playlistspath);
             Assert.Equal(1, parameters.playlisttype);
 
             parameters.playlisttype = 3;
             parameters.saveparameters();
             Sandbox.Reset();
             parameters.init();
-            Assert.Equal(new[] { "mp3", "ogg", "wma", "wav", "flac" }, parameters.resss);
+            Assert.Equal(new[] { "mp3", "ogg", "wma", "wav", "flac" }, parameters.extensions);
             Assert.Equal(3, parameters.playlisttype);
         }
     }

@@ -23,8 +23,8 @@ namespace MusicLib.Tests
 
         public static string Reset()
         {
-            parameters.patches.Clear();
-            parameters.resss.Clear();
+            parameters.paths.Clear();
+            parameters.extensions.Clear();
             parameters.playlists.Clear();
             database.db.Clear();
             string work = Path.Combine(Dir, Guid.NewGuid().ToString("N"));

@@ -77,7 +77,7 @@ namespace MusicLib
                 // Records appear in the order of database.db; each matching track is written as an
                 // EXTINF line followed by its path.
                 foreach (record rec in database.db)
-                    if (krit(rec, list))
+                    if (matches(rec, list))
                         {
                         sw.WriteLine("#EXTINF:0," + Path.GetFileNameWithoutExtension(rec.filename));
                         sw.WriteLine(rec.filename);
@@ -101,7 +101,7 @@ namespace MusicLib
                 sw.WriteLine("    <body>");
                 sw.WriteLine("        <seq>");
                 foreach (record rec in database.db)
-                    if (krit(rec, list)) sw.WriteLine("            <media src=\"" + SecurityElement.Escape(rec.filename) + "\"/>");
+                    if (matches(rec, list)) sw.WriteLine("            <media src=\"" + SecurityElement.Escape(rec.filename) + "\"/>");
                 sw.WriteLine("        </seq>");
                 sw.WriteLine("    </body>");
                 sw.WriteLine("</smil>");
@@ -120,7 +120,7 @@ namespace MusicLib
                 // NumberOfEntries matches the last key; with no matches it is 0.
                 int n = 0;
                 foreach (record rec in database.db)
-                    if (krit(rec, list))
+                    if (matches(rec, list))
                         {
                         n++;
                         sw.WriteLine("File" + n.ToString() + "=" + rec.filename);
@@ -138,7 +138,7 @@ namespace MusicLib
         /// has at least one tag, it has no tag the list marks 0, and it has every tag the list
         /// marks 1; bytes other than 0 and 1 mean the tag is ignored.
         /// </summary>
-        private bool krit (record rec, playlist list)
+        private bool matches (record rec, playlist list)
             {
             //критерий записи
 
@@ -148,7 +148,7 @@ namespace MusicLib
             //1 проверить оценку
             if (list.rate > 0 && rec.rate > 0 & rec.rate < list.rate) return false;
 
-            //2 faret
+            //2 tagless
             bool bb = true;
             foreach (bool b in rec.tags)
                 {

@@ -64,7 +64,7 @@ namespace MusicLib.Tests
         }
 
         [Fact]
-        public void KeepsOnlyTracksThatPassKrit()
+        public void KeepsOnlyTracksThatMatch()
         {
             database.db.Add(Track("/m/rated.mp3", 4, 0));
             database.db.Add(Track("/m/unrated.mp3", 0, 0, 1));
@@ -75,11 +75,11 @@ namespace MusicLib.Tests
             record lost = Track("/m/lost.mp3", 5, 0);
             lost.lostfile = true;
             database.db.Add(lost);
-            playlist list = List("krit", 3, 0);
+            playlist list = List("match", 3, 0);
             list.tags[2] = 0;
             parameters.playlists.Add(list);
 
-            string[] lines = Form(1, "krit.m3u");
+            string[] lines = Form(1, "match.m3u");
 
             Assert.Equal(new[] { "/m/rated.mp3", "/m/unrated.mp3" }, lines.Where(l => !l.StartsWith("#")));
         }

@@ -159,13 +159,13 @@ namespace MusicLib
 
             //3 minuses
             bb = false;
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < parameters.lengthoftags; i++)
                 if (list.tags[i] == 0 && rec.tags[i]) bb = true;
             if (bb) return false;
 
             //4 pluses
             bb = false;
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < parameters.lengthoftags; i++)
                 if (list.tags[i] == 1 && rec.tags[i] == false) bb = true;
             if (bb) return false;
 

@@ -38,7 +38,7 @@ namespace MusicLib
         public static int windowwidth;
         public static int windowheight;
         public static bool windowmax;
-        public static int[] windowtab = new int[5];
+        public static int[] windowtab = new int[columns];
 
         public static List<playlist> playlists;
         public static string playlistspath;
